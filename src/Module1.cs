@@ -14,6 +14,19 @@ using LuaPlus;
 /// </summary>
 internal class Module1 {
     /// <summary>
+    /// The module's load: the first use of Module1 runs it.
+    /// </summary>
+    [SecuritySafeCritical]
+    unsafe static Module1() {
+        LanguageSupport languageSupport;
+        dx(&languageSupport);
+        try {
+            dz(&languageSupport);
+        } finally {
+            dy(&languageSupport);
+        }
+    }
+    /// <summary>
     /// dv sets ap to 1 on its first pass through the unload work, and it stays 1 until de clears
     /// it. This is what makes a second unload notification a no-op.
     /// </summary>
@@ -42,16 +55,18 @@ internal class Module1 {
     internal static uint __exit_list_size_app_domain;
     /// <summary>
     /// Holds an EncodePointer result, not a raw address. It must go through DecodePointer before it
-    /// is dereferenced. When it equals __onexitend_app_domain, the list is empty.
+    /// is dereferenced. When it equals __onexitend_app_domain, the list is empty. Each slot holds an
+    /// encoded function pointer; Mono cannot compile a pointer to a function pointer type, so the
+    /// lists are void**.
     /// </summary>
     [FixedAddressValueType]
-    internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+    internal unsafe static void** __onexitbegin_app_domain;
     /// <summary>
     /// Starts equal to __onexitbegin_app_domain and is stored encoded the same way. Comparing the
     /// two is only meaningful while both hold values encoded by the same process.
     /// </summary>
     [FixedAddressValueType]
-    internal unsafe static delegate*<void>* __onexitend_app_domain;
+    internal unsafe static void** __onexitend_app_domain;
     /// <summary>
     /// Raw GCHandle value read by ef. Null means no handle is stored, and eg clears it to null
     /// before calling eh.
@@ -64,6 +79,55 @@ internal class Module1 {
     /// </summary>
     [FixedAddressValueType]
     internal static int bw;
+    /// <summary>
+    /// References to the module. dz increments it, dv and dw decrement it, and the one that brings
+    /// it to 0 runs du.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static int bl;
+    /// <summary>
+    /// Process initialization is done. da reads it and dt clears it.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static bool bi;
+    /// <summary>
+    /// Native initialization is done. da reads it and dt clears it.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static bool bk;
+    /// <summary>
+    /// Native initialization was done from the module's constructor. While it is set, dt runs
+    /// _cexit and puts the native startup state back to 0.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static bool bo;
+    /// <summary>
+    /// The default domain was entered (dc). db returns it and du clears it.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static bool bj;
+    /// <summary>
+    /// The process exit list, kept like the app-domain one: its capacity, and its begin and end
+    /// stored encoded. _initatexit_m sets them and _exit_callback runs the list.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static uint bs;
+    [FixedAddressValueType]
+    internal unsafe static void** bt;
+    [FixedAddressValueType]
+    internal unsafe static void** bu;
+    /// <summary>
+    /// uint.MaxValue means that no reason was recorded (cq).
+    /// </summary>
+    [FixedAddressValueType]
+    internal static uint __native_dllmain_reason = uint.MaxValue;
+    [FixedAddressValueType]
+    internal static uint __native_vcclrit_reason = uint.MaxValue;
+    /// <summary>
+    /// Native startup: 0 not started, 1 started, 2 done.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static int __native_startup_state;
     /// <summary>
     /// Reverses EncodePointer within the same process. Passing a value that was not produced by
     /// EncodePointer gives a meaningless address.
@@ -108,6 +172,10 @@ internal class Module1 {
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal unsafe static extern void lua_pushlightuserdata(lua_State* p0, void* p1);
+    [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lua_pushcclosure(lua_State* p0, void* p1, int p2);
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -1149,12 +1217,11 @@ internal class Module1 {
         // A copy of the table is pushed as the value. lua_settable pops both key and value, and
         // only this copy is consumed, so the original table stays on the stack.
         lua_pushvalue(stateCopy, lua_gettop(state) - 1);
-        // The stack index sits 4 bytes after the state pointer in self. Casting addresses to int
-        // and adding 4 only matches this layout in a 32-bit process. The index is used after three
-        // pushes, so it has to be absolute or a pseudo-index; a negative relative index would now
-        // point at a different slot. lua_settable can run a __newindex metamethod on the parent
-        // table.
-        lua_settable(*(lua_State**)self, *(int*)((int)self + 4));
+        // The stack index sits after the pointer-sized state field in self. The index is used
+        // after three pushes, so it has to be absolute or a pseudo-index; a negative relative
+        // index would now point at a different slot. lua_settable can run a __newindex
+        // metamethod on the parent table.
+        lua_settable(*(lua_State**)self, *(int*)((byte*)self + sizeof(void*)));
         lua_State* topState;
         lua_State* topStateCopy;
         int top;
@@ -1167,7 +1234,7 @@ internal class Module1 {
         // new table.
         owner = (LuaState*)topState;
         *(LuaState**)result = owner;
-        *(int*)((int)result + 4) = top;
+        *(int*)((byte*)result + sizeof(void*)) = top;
         return result;
     }
     /// <summary>
@@ -1184,7 +1251,7 @@ internal class Module1 {
         LuaState* owner;
         state = (stateCopy = *(lua_State**)self);
         lua_pushvalue(stateCopy, lua_gettop(state) - 1);
-        lua_settable(*(lua_State**)self, *(int*)((int)self + 4));
+        lua_settable(*(lua_State**)self, *(int*)((byte*)self + sizeof(void*)));
         lua_State* topState;
         lua_State* topStateCopy;
         int top;
@@ -1192,7 +1259,7 @@ internal class Module1 {
         top = lua_gettop(topStateCopy);
         owner = (LuaState*)topState;
         *(LuaState**)result = owner;
-        *(int*)((int)result + 4) = top;
+        *(int*)((byte*)result + sizeof(void*)) = top;
         return result;
     }
     /// <summary>
@@ -1295,7 +1362,7 @@ internal class Module1 {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         ((GCHandle)handle).Free();
-        *(int*)self = 0;
+        *(void**)self = null;
     }
     [SecuritySafeCritical]
     internal unsafe static ManagedLuaPlus.LuaStateOutFile co(e* self) {
@@ -1354,13 +1421,27 @@ internal class Module1 {
     [SecuritySafeCritical]
     internal unsafe static Guid cu(_GUID* guid) {
         Guid result;
-        result = new Guid((uint)(*(int*)guid), *(ushort*)((int)guid + 4), *(ushort*)((int)guid + 6), *(byte*)((int)guid + 8), *(byte*)((int)guid + 9), *(byte*)((int)guid + 10), *(byte*)((int)guid + 11), *(byte*)((int)guid + 12), *(byte*)((int)guid + 13), *(byte*)((int)guid + 14), *(byte*)((int)guid + 15));
+        result = new Guid((uint)(*(int*)guid), *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *(byte*)((byte*)guid + 8), *(byte*)((byte*)guid + 9), *(byte*)((byte*)guid + 10), *(byte*)((byte*)guid + 11), *(byte*)((byte*)guid + 12), *(byte*)((byte*)guid + 13), *(byte*)((byte*)guid + 14), *(byte*)((byte*)guid + 15));
         return result;
     }
     [SecuritySafeCritical]
     internal unsafe static int cx(void* cookie) {
         GC.KeepAlive(2147483647);
         return 0;
+    }
+    /// <summary>
+    /// The module has process initialization to run: _initatexit_m.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool cy() {
+        return true;
+    }
+    /// <summary>
+    /// The module has native initialization to run: its native startup.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool cz() {
+        return true;
     }
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1376,6 +1457,14 @@ internal class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool db() {
         return bj;
+    }
+    /// <summary>
+    /// Enters the default domain: runs the cookie callback and records the entry in bj.
+    /// </summary>
+    [SecurityCritical]
+    internal unsafe static void dc() {
+        cx(null);
+        bj = true;
     }
     /// <summary>
     /// Each of these resets puts one fixed-address field back to zero or false. Clearing ba makes
@@ -1415,6 +1504,39 @@ internal class Module1 {
         ec((o*)self, "The C++ module failed to load during registration for the unload events.\n");
         ct(dv);
     }
+    /// <summary>
+    /// The load's stages. Each sets its own message first, so that ed names the stage that failed.
+    /// </summary>
+    [SecurityCritical]
+    internal unsafe static void dr(LanguageSupport* self) {
+        if (da()) {
+            dl(self);
+        }
+        ec((o*)self, "The C++ module failed to load during native initialization.\n");
+        if (cz() && __native_startup_state == 0) {
+            // Started, then done: the module has no native initializers to run in between.
+            __native_startup_state = 1;
+            __native_startup_state = 2;
+            bk = true;
+            bo = true;
+        }
+        ec((o*)self, "The C++ module failed to load during process initialization.\n");
+        if (cy() && !bi) {
+            _initatexit_m();
+            bi = true;
+        }
+        ec((o*)self, "The C++ module failed to load during appdomain initialization.\n");
+        dd();
+        de();
+        df();
+        dg();
+        dh();
+        di();
+        dj();
+        _initatexit_app_domain();
+        ba = 1;
+        dq(self);
+    }
     [SecurityCritical]
     internal unsafe static void ds() {
         _app_exit_callback();
@@ -1432,6 +1554,16 @@ internal class Module1 {
         }
         bk = false;
         return 0;
+    }
+    /// <summary>
+    /// Runs on the last reference: leaves the default domain through dt while it was entered.
+    /// </summary>
+    [SecurityCritical]
+    internal unsafe static void du() {
+        if (db()) {
+            dt(null);
+            bj = false;
+        }
     }
     [SecurityCritical]
     [PrePrepareMethod]
@@ -1529,7 +1661,7 @@ internal class Module1 {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         ((GCHandle)handle).Free();
-        *(int*)self = 0;
+        *(void**)self = null;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -1561,6 +1693,42 @@ internal class Module1 {
     internal unsafe static void eg(object value) {
         bv = null;
         eh(value);
+    }
+    /// <summary>
+    /// Stores value as the global lock's object, allocating the handle in bv when there is none.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal unsafe static void eh(object value) {
+        if (bv == null) {
+            bv = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+        } else {
+            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(bv));
+            handle.Target = value;
+        }
+    }
+    /// <summary>
+    /// The global lock's object, or null when no handle is stored.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static object ei() {
+        ValueType handle = ef();
+        if (handle == null) {
+            return null;
+        }
+        return ((GCHandle)handle).Target;
+    }
+    /// <summary>
+    /// Frees the global lock's handle and sets bv to null.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal unsafe static void ej() {
+        if (bv != null) {
+            GCHandle.FromIntPtr(new IntPtr(bv)).Free();
+            bv = null;
+        }
     }
     [DebuggerStepThrough]
     [SecuritySafeCritical]
@@ -1613,7 +1781,7 @@ internal class Module1 {
             block = Marshal.AllocHGlobal(128);
             // The block is stored encoded, so anything reading bt or bu must decode it first. bt
             // and bu start equal and bs is set to 32.
-            bt = (delegate*<void>*)EncodePointer(block.ToPointer());
+            bt = (void**)EncodePointer(block.ToPointer());
             bu = bt;
             bs = 32;
             result = 1;
@@ -1630,11 +1798,41 @@ internal class Module1 {
             block = Marshal.AllocHGlobal(128);
             // Begin and end are set to the same encoded pointer, which marks the list as empty
             // with room for 32 entries.
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(block.ToPointer());
+            __onexitbegin_app_domain = (void**)EncodePointer(block.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32;
         }
         return 1;
+    }
+    [SecurityCritical]
+    internal unsafe static void _app_exit_callback() {
+        _run_exit_list(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
+    }
+    [SecurityCritical]
+    internal unsafe static void _exit_callback() {
+        _run_exit_list(ref bt, ref bu);
+    }
+    /// <summary>
+    /// Calls the entries of an exit list from the end back to the begin, skipping those that hold
+    /// _encoded_null(), then frees the block and releases the global lock's reference that
+    /// _initatexit_* took. A list that was never set up is left.
+    /// </summary>
+    [SecurityCritical]
+    internal unsafe static void _run_exit_list(ref void** begin, ref void** end) {
+        if (begin == null) {
+            return;
+        }
+        void** first = (void**)DecodePointer(begin);
+        void** entry = (void**)DecodePointer(end);
+        while (--entry >= first) {
+            if (*entry != _encoded_null()) {
+                ((delegate*<void>)DecodePointer(*entry))();
+            }
+        }
+        Marshal.FreeHGlobal((IntPtr)first);
+        begin = null;
+        end = null;
+        eo();
     }
     [DebuggerStepThrough]
     internal static ModuleHandle ep() {
