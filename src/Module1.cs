@@ -49,7 +49,7 @@ internal class Module1 {
     internal static Progress.State bg;
     /// <summary>
     /// Capacity of the app-domain exit list, counted in entries rather than bytes.
-    /// _initatexit_app_domain sets it to 32 for a 128-byte block, which is 4 bytes per slot.
+    /// _initatexit_app_domain sets it to 32 for a block of 32 pointer-sized slots.
     /// </summary>
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
@@ -1778,7 +1778,7 @@ internal class Module1 {
         result = 0;
         if (en() == expected) {
             IntPtr block;
-            block = Marshal.AllocHGlobal(128);
+            block = Marshal.AllocHGlobal(32 * sizeof(void*));
             // The block is stored encoded, so anything reading bt or bu must decode it first. bt
             // and bu start equal and bs is set to 32.
             bt = (void**)EncodePointer(block.ToPointer());
@@ -1795,7 +1795,7 @@ internal class Module1 {
         expected = true;
         if (en() == expected) {
             IntPtr block;
-            block = Marshal.AllocHGlobal(128);
+            block = Marshal.AllocHGlobal(32 * sizeof(void*));
             // Begin and end are set to the same encoded pointer, which marks the list as empty
             // with room for 32 entries.
             __onexitbegin_app_domain = (void**)EncodePointer(block.ToPointer());

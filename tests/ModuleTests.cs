@@ -83,11 +83,15 @@ public class ModuleTests {
     [Fact]
     public unsafe void TheExitListRunsFromTheEndBackSkipsEmptySlotsAndIsFreed() {
         int references = Module1.bw;
+        // A list filled to the capacity that _initatexit_app_domain gives it.
+        uint size = Module1.__exit_list_size_app_domain;
         void** slot = (void**)Module1.DecodePointer(Module1.__onexitend_app_domain);
         slot[0] = Module1.EncodePointer((delegate*<void>)&First);
-        slot[1] = Module1._encoded_null();
-        slot[2] = Module1.EncodePointer((delegate*<void>)&Second);
-        Module1.__onexitend_app_domain = (void**)Module1.EncodePointer(slot + 3);
+        for (int i = 1; i < size - 1; i++) {
+            slot[i] = Module1._encoded_null();
+        }
+        slot[size - 1] = Module1.EncodePointer((delegate*<void>)&Second);
+        Module1.__onexitend_app_domain = (void**)Module1.EncodePointer(slot + size);
         called.Clear();
         Module1._app_exit_callback();
         Assert.Equal(new[] { 2, 1 }, called);
