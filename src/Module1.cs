@@ -1148,7 +1148,7 @@ internal class Module1 {
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern sbyte* luaL_checklstring(lua_State* p0, int p1, uint* p2);
+    internal unsafe static extern sbyte* luaL_checklstring(lua_State* p0, int p1, nuint* p2);
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -1156,7 +1156,7 @@ internal class Module1 {
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern sbyte* lua_tolstring(lua_State* p0, int p1, uint* p2);
+    internal unsafe static extern sbyte* lua_tolstring(lua_State* p0, int p1, nuint* p2);
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -1164,7 +1164,7 @@ internal class Module1 {
     [DllImport(Natives.LuaDLL, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern sbyte* luaL_optlstring(lua_State* p0, int p1, sbyte* p2, uint* p3);
+    internal unsafe static extern sbyte* luaL_optlstring(lua_State* p0, int p1, sbyte* p2, nuint* p3);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal unsafe static extern void* _getFiberPtrId();

@@ -12,13 +12,18 @@ public class LuaTests {
     public unsafe void LuaCallsAManagedCallbackAndGetsWhatItPushed() {
         LuaState lua = new LuaState();
         LuaState seen = null;
+        // The length of the string argument, and the slot after it, which must stay as it was.
+        nuint* length = stackalloc nuint[2];
+        length[1] = 9;
         lua.Register("f", state => {
             seen = state;
+            Module1.lua_tolstring((lua_State*)state.native, 1, length);
             Module1.lua_pushnumber((lua_State*)state.native, 7);
             return 1;
         });
-        Assert.Equal(0, lua.DoString("x = f()"));
+        Assert.Equal(0, lua.DoString("x = f('abc')"));
         Assert.Same(lua, seen);
+        Assert.Equal(new nuint[] { 3, 9 }, new[] { length[0], length[1] });
         Assert.Equal(0, lua.DoString("assert(x == 7)"));
     }
 
