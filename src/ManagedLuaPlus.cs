@@ -71,7 +71,7 @@ namespace ManagedLuaPlus {
     }
 
     /// <summary>
-    /// A managed object that an out-file root (b.e) holds a handle to.
+    /// A managed object that an out-file root (ModuleSupport.OutFileRoot) holds a handle to.
     /// </summary>
     internal class LuaStateOutFile {
     }

@@ -5,7 +5,7 @@ using System.Security;
 using System.Diagnostics;
 using System.Runtime.ConstrainedExecution;
 using System.Threading;
-using b;
+using ModuleSupport;
 using LuaPlus;
 
 /// <summary>
@@ -1358,14 +1358,14 @@ internal class Module1 {
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void cn(e* self) {
+    internal unsafe static void cn(OutFileRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         ((GCHandle)handle).Free();
         *(void**)self = null;
     }
     [SecuritySafeCritical]
-    internal unsafe static ManagedLuaPlus.LuaStateOutFile co(e* self) {
+    internal unsafe static ManagedLuaPlus.LuaStateOutFile co(OutFileRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         return (ManagedLuaPlus.LuaStateOutFile)((GCHandle)handle).Target;
@@ -1493,7 +1493,7 @@ internal class Module1 {
     }
     [SecurityCritical]
     internal unsafe static void dl(LanguageSupport* self) {
-        ec((o*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        ec((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         dc();
     }
     [DebuggerStepThrough]
@@ -1501,7 +1501,7 @@ internal class Module1 {
     internal unsafe static void dq(LanguageSupport* self) {
         // The message is set before dv is registered, so a failure during registration reports the
         // unload-event stage.
-        ec((o*)self, "The C++ module failed to load during registration for the unload events.\n");
+        ec((StringRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
         ct(dv);
     }
     /// <summary>
@@ -1512,7 +1512,7 @@ internal class Module1 {
         if (da()) {
             dl(self);
         }
-        ec((o*)self, "The C++ module failed to load during native initialization.\n");
+        ec((StringRoot*)self, "The C++ module failed to load during native initialization.\n");
         if (cz() && __native_startup_state == 0) {
             // Started, then done: the module has no native initializers to run in between.
             __native_startup_state = 1;
@@ -1520,12 +1520,12 @@ internal class Module1 {
             bk = true;
             bo = true;
         }
-        ec((o*)self, "The C++ module failed to load during process initialization.\n");
+        ec((StringRoot*)self, "The C++ module failed to load during process initialization.\n");
         if (cy() && !bi) {
             _initatexit_m();
             bi = true;
         }
-        ec((o*)self, "The C++ module failed to load during appdomain initialization.\n");
+        ec((StringRoot*)self, "The C++ module failed to load during appdomain initialization.\n");
         dd();
         de();
         df();
@@ -1602,12 +1602,12 @@ internal class Module1 {
     internal unsafe static LanguageSupport* dx(LanguageSupport* self) {
         // Allocates the handle that holds the stage message. Every dx must be matched by one dy,
         // or the handle stays allocated.
-        ea((o*)self);
+        ea((StringRoot*)self);
         return self;
     }
     [SecurityCritical]
     internal unsafe static void dy(LanguageSupport* self) {
-        eb((o*)self);
+        eb((StringRoot*)self);
     }
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
@@ -1621,7 +1621,7 @@ internal class Module1 {
         try {
             // This is the generic message. Later stages overwrite it with ec, so ed returns the
             // message of the stage that failed.
-            ec((o*)self, "The C++ module failed to load.\n");
+            ec((StringRoot*)self, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try {
             } finally {
@@ -1637,17 +1637,17 @@ internal class Module1 {
             }
             // Always throws. If dw threw first, this line is not reached and the combined
             // exception from cr propagates instead.
-            cs(ed((o*)self), error);
+            cs(ed((StringRoot*)self), error);
         } catch {
             if (referenceTaken) {
                 dw(self, null);
             }
-            cs(ed((o*)self), null);
+            cs(ed((StringRoot*)self), null);
         }
     }
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static o* ea(o* self) {
+    internal unsafe static StringRoot* ea(StringRoot* self) {
         IntPtr handle;
         handle = (IntPtr)GCHandle.Alloc(null);
         *(void**)self = handle.ToPointer();
@@ -1655,7 +1655,7 @@ internal class Module1 {
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void eb(o* self) {
+    internal unsafe static void eb(StringRoot* self) {
         // Frees the handle from ea and zeroes the field. Neither ec nor ed may be used on self
         // afterwards.
         IntPtr handle;
@@ -1665,7 +1665,7 @@ internal class Module1 {
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static o* ec(o* self, string t) {
+    internal unsafe static StringRoot* ec(StringRoot* self, string t) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         GCHandle target = (GCHandle)handle;
@@ -1673,7 +1673,7 @@ internal class Module1 {
         return self;
     }
     [SecuritySafeCritical]
-    internal unsafe static string ed(o* self) {
+    internal unsafe static string ed(StringRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         return (string)((GCHandle)handle).Target;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using b;
+using ModuleSupport;
 using LuaPlus;
 using ManagedLuaPlus;
 using Xunit;
@@ -117,7 +117,7 @@ public class LuaTests {
     [Fact]
     public unsafe void AnOutFileRootGivesBackItsObjectUntilFreed() {
         ManagedLuaPlus.LuaStateOutFile file = new ManagedLuaPlus.LuaStateOutFile();
-        e root;
+        OutFileRoot root;
         root.handle = GCHandle.ToIntPtr(GCHandle.Alloc(file));
         Assert.Same(file, Module1.co(&root));
         Module1.cn(&root);

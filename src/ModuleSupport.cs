@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace b {
+namespace ModuleSupport {
     /// <summary>
     /// Holds the type of the module's progress fields. dg through dj put them back to 0.
     /// </summary>
@@ -13,22 +13,22 @@ namespace b {
     /// A pointer-sized field holding a GCHandle to a string. ea allocates it, ec and ed set and
     /// read the string, and eb frees it.
     /// </summary>
-    internal struct o {
+    internal struct StringRoot {
         internal IntPtr handle;
     }
     /// <summary>
     /// A pointer-sized field holding a GCHandle to a ManagedLuaPlus.LuaStateOutFile. co reads it
     /// and cn frees it.
     /// </summary>
-    internal struct e {
+    internal struct OutFileRoot {
         internal IntPtr handle;
     }
     /// <summary>
     /// The load's stack object. Its first field is the message of the stage now running, which is
-    /// why dx, dy, dz and the stages cast it to o*.
+    /// why dx, dy, dz and the stages cast it to StringRoot*.
     /// </summary>
     internal struct LanguageSupport {
-        internal o message;
+        internal StringRoot message;
     }
     /// <summary>
     /// A native GUID: Data1, Data2 and Data3 in the machine's byte order, then 8 bytes.
