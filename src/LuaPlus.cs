@@ -17,7 +17,7 @@ namespace LuaPlus {
     internal struct LuaArgNil {
     }
     /// <summary>
-    /// A value on a Lua stack: the state pointer first, then the int stack index (bz).
+    /// A value on a Lua stack: the state pointer first, then the int stack index (CreateTable).
     /// </summary>
     internal unsafe struct LuaStackObject {
         internal LuaState* state;

@@ -14,8 +14,8 @@ namespace ManagedLuaPlus {
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private unsafe delegate int lua_CFunction(LuaPlus.lua_State* state);
         // Lua holds only the function pointers, so the delegates stay alive here.
-        private static readonly unsafe lua_CFunction callEntry = Module1.ci;
-        private static readonly unsafe lua_CFunction collectEntry = Module1.cj;
+        private static readonly unsafe lua_CFunction callEntry = Module1.CallManagedCallback;
+        private static readonly unsafe lua_CFunction collectEntry = Module1.CollectHandle;
         internal unsafe LuaPlus.LuaState* native;
 
         public unsafe LuaState() {
@@ -23,16 +23,16 @@ namespace ManagedLuaPlus {
         }
 
         /// <summary>
-        /// Sets the global name to a C closure of ci. Its upvalues are, in the order ci reads them,
-        /// a userdata holding a GCHandle to callback and one holding a GCHandle to this state;
-        /// their __gc (cj) frees the handles.
+        /// Sets the global name to a C closure of CallManagedCallback. Its upvalues are, in the
+        /// order CallManagedCallback reads them, a userdata holding a GCHandle to callback and one
+        /// holding a GCHandle to this state; their __gc (CollectHandle) frees the handles.
         /// </summary>
         public unsafe void Register(string name, LuaPlusCallback callback) {
             LuaPlus.lua_State* state = (LuaPlus.lua_State*)native;
             MarshalStringANSI key;
-            Module1.ca(&key, name);
+            Module1.CreateMarshalStringANSI(&key, name);
             Module1.lua_pushstring(state, key.value);
-            Module1.cb(&key);
+            Module1.FreeMarshalStringANSI(&key);
             PushHandle(state, callback);
             PushHandle(state, this);
             Module1.lua_pushcclosure(state, Marshal.GetFunctionPointerForDelegate(callEntry).ToPointer(), 2);
@@ -48,9 +48,9 @@ namespace ManagedLuaPlus {
             LuaPlus.lua_State* state = (LuaPlus.lua_State*)native;
             MarshalStringANSI text;
             int status;
-            Module1.ca(&text, code);
+            Module1.CreateMarshalStringANSI(&text, code);
             status = Module1.luaL_loadstring(state, text.value);
-            Module1.cb(&text);
+            Module1.FreeMarshalStringANSI(&text);
             if (status == 0) {
                 status = Module1.lua_pcall(state, 0, 0, 0);
             }
@@ -61,9 +61,9 @@ namespace ManagedLuaPlus {
             MarshalStringANSI key;
             *(void**)Module1.lua_newuserdata(state, (uint)sizeof(void*)) = GCHandle.ToIntPtr(GCHandle.Alloc(target)).ToPointer();
             Module1.lua_createtable(state, 0, 1);
-            Module1.ca(&key, "__gc");
+            Module1.CreateMarshalStringANSI(&key, "__gc");
             Module1.lua_pushstring(state, key.value);
-            Module1.cb(&key);
+            Module1.FreeMarshalStringANSI(&key);
             Module1.lua_pushcclosure(state, Marshal.GetFunctionPointerForDelegate(collectEntry).ToPointer(), 0);
             Module1.lua_settable(state, -3);
             Module1.lua_setmetatable(state, -2);
@@ -77,14 +77,16 @@ namespace ManagedLuaPlus {
     }
 
     /// <summary>
-    /// An ANSI copy of a string on the unmanaged heap, made by Module1.ca and freed by cb.
+    /// An ANSI copy of a string on the unmanaged heap, made by Module1.CreateMarshalStringANSI and
+    /// freed by FreeMarshalStringANSI.
     /// </summary>
     internal unsafe struct MarshalStringANSI {
         internal sbyte* value;
     }
 
     /// <summary>
-    /// A UTF-16 copy of a string on the unmanaged heap, made by Module1.cc and freed by cd.
+    /// A UTF-16 copy of a string on the unmanaged heap, made by Module1.CreateMarshalStringUnicode
+    /// and freed by FreeMarshalStringUnicode.
     /// </summary>
     internal unsafe struct MarshalStringUnicode {
         internal ushort* value;

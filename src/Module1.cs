@@ -19,19 +19,20 @@ internal class Module1 {
     [SecuritySafeCritical]
     unsafe static Module1() {
         LanguageSupport languageSupport;
-        dx(&languageSupport);
+        CreateLanguageSupport(&languageSupport);
         try {
-            dz(&languageSupport);
+            LoadModule(&languageSupport);
         } finally {
-            dy(&languageSupport);
+            DestroyLanguageSupport(&languageSupport);
         }
     }
     /// <summary>
-    /// dv sets ap to 1 on its first pass through the unload work, and it stays 1 until de clears
-    /// it. This is what makes a second unload notification a no-op.
+    /// OnModuleUnload sets unloadStarted to 1 on its first pass through the unload work, and it
+    /// stays 1 until ResetUnloadStarted clears it. This is what makes a second unload notification
+    /// a no-op.
     /// </summary>
     [FixedAddressValueType]
-    internal static int ap;
+    internal static int unloadStarted;
     [FixedAddressValueType]
     internal static Progress.State at;
     [FixedAddressValueType]
@@ -39,10 +40,11 @@ internal class Module1 {
     [FixedAddressValueType]
     internal static Progress.State ay;
     /// <summary>
-    /// dv does nothing while ba is 0, so clearing ba with dd switches off the unload path entirely.
+    /// OnModuleUnload does nothing while domainInitialized is 0, so clearing domainInitialized with
+    /// ResetDomainInitialized switches off the unload path entirely.
     /// </summary>
     [FixedAddressValueType]
-    internal static int ba;
+    internal static int domainInitialized;
     [FixedAddressValueType]
     internal static Progress.State bd;
     [FixedAddressValueType]
@@ -55,9 +57,9 @@ internal class Module1 {
     internal static uint __exit_list_size_app_domain;
     /// <summary>
     /// Holds an EncodePointer result, not a raw address. It must go through DecodePointer before it
-    /// is dereferenced. When it equals __onexitend_app_domain, the list is empty. Each slot holds an
-    /// encoded function pointer; Mono cannot compile a pointer to a function pointer type, so the
-    /// lists are void**.
+    /// is dereferenced. When it equals __onexitend_app_domain, the list is empty. Each slot holds
+    /// an encoded function pointer; Mono cannot compile a pointer to a function pointer type, so
+    /// the lists are void**.
     /// </summary>
     [FixedAddressValueType]
     internal unsafe static void** __onexitbegin_app_domain;
@@ -68,56 +70,60 @@ internal class Module1 {
     [FixedAddressValueType]
     internal unsafe static void** __onexitend_app_domain;
     /// <summary>
-    /// Raw GCHandle value read by ef. Null means no handle is stored, and eg clears it to null
-    /// before calling eh.
+    /// Raw GCHandle value read by GetLockHandle. Null means no handle is stored, and
+    /// InitializeLockObject clears it to null before calling SetLockObject.
     /// </summary>
     [FixedAddressValueType]
-    internal unsafe static void* bv;
+    internal unsafe static void* lockHandle;
     /// <summary>
-    /// Counter kept by el and em. It reaches 0 only when every el has been matched by one em, and
-    /// at that point em calls ej.
+    /// Counter kept by AddLockReference and RemoveLockReference. It reaches 0 only when every
+    /// AddLockReference has been matched by one RemoveLockReference, and at that point
+    /// RemoveLockReference calls FreeLockHandle.
     /// </summary>
     [FixedAddressValueType]
-    internal static int bw;
+    internal static int lockReferences;
     /// <summary>
-    /// References to the module. dz increments it, dv and dw decrement it, and the one that brings
-    /// it to 0 runs du.
+    /// References to the module. LoadModule increments it, OnModuleUnload and CleanupFailedLoad
+    /// decrement it, and the one that brings it to 0 runs UninitializeDefaultDomain.
     /// </summary>
     [FixedAddressValueType]
-    internal static int bl;
+    internal static int moduleReferences;
     /// <summary>
-    /// Process initialization is done. da reads it and dt clears it.
+    /// Process initialization is done. NeedsDefaultDomain reads it and
+    /// UninitializeDefaultDomainCallback clears it.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool bi;
+    internal static bool processInitialized;
     /// <summary>
-    /// Native initialization is done. da reads it and dt clears it.
+    /// Native initialization is done. NeedsDefaultDomain reads it and
+    /// UninitializeDefaultDomainCallback clears it.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool bk;
+    internal static bool nativeInitialized;
     /// <summary>
-    /// Native initialization was done from the module's constructor. While it is set, dt runs
-    /// _cexit and puts the native startup state back to 0.
+    /// Native initialization was done from the module's constructor. While it is set,
+    /// UninitializeDefaultDomainCallback runs _cexit and puts the native startup state back to 0.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool bo;
+    internal static bool nativeInitializedByConstructor;
     /// <summary>
-    /// The default domain was entered (dc). db returns it and du clears it.
+    /// The default domain was entered (EnterDefaultDomain). IsDefaultDomainEntered returns it and
+    /// UninitializeDefaultDomain clears it.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool bj;
+    internal static bool defaultDomainEntered;
     /// <summary>
     /// The process exit list, kept like the app-domain one: its capacity, and its begin and end
     /// stored encoded. _initatexit_m sets them and _exit_callback runs the list.
     /// </summary>
     [FixedAddressValueType]
-    internal static uint bs;
+    internal static uint __exit_list_size_m;
     [FixedAddressValueType]
-    internal unsafe static void** bt;
+    internal unsafe static void** __onexitbegin_m;
     [FixedAddressValueType]
-    internal unsafe static void** bu;
+    internal unsafe static void** __onexitend_m;
     /// <summary>
-    /// uint.MaxValue means that no reason was recorded (cq).
+    /// uint.MaxValue means that no reason was recorded (NativeReasonAllowsLoad).
     /// </summary>
     [FixedAddressValueType]
     internal static uint __native_dllmain_reason = uint.MaxValue;
@@ -1184,8 +1190,9 @@ internal class Module1 {
     internal static extern void Sleep(uint p0);
     /// <summary>
     /// _cexit runs the C runtime's exit-time cleanup and then returns instead of ending the
-    /// process. dt calls it only while bo is set and clears bo right after, so it runs at most once
-    /// per set.
+    /// process. UninitializeDefaultDomainCallback calls it only while
+    /// nativeInitializedByConstructor is set and clears nativeInitializedByConstructor right after,
+    /// so it runs at most once per set.
     /// </summary>
     [DllImport(Natives.VCRuntime120, CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1204,7 +1211,7 @@ internal class Module1 {
     /// name, and returns a stack object pointing at the new table, which is left on top of the
     /// stack. The caller owns that stack slot and must pop it eventually.
     /// </summary>
-    internal unsafe static LuaStackObject* bz(LuaStackObject* self, LuaStackObject* result, sbyte* name, int narray, int lnhash) {
+    internal unsafe static LuaStackObject* CreateTable(LuaStackObject* self, LuaStackObject* result, sbyte* name, int narray, int lnhash) {
         // The table is always created with no preallocated array or hash space.
         lua_createtable(*(lua_State**)self, 0, 0);
         // Stack order matters here. After this push the new table is just below the key, so gettop
@@ -1241,7 +1248,7 @@ internal class Module1 {
     /// Same as the name overload, but the key is the number index. Tables stored this way are found
     /// by numeric lookup, not by a string.
     /// </summary>
-    internal unsafe static LuaStackObject* bz(LuaStackObject* self, LuaStackObject* result, int index, int narray, int lnhash) {
+    internal unsafe static LuaStackObject* CreateTable(LuaStackObject* self, LuaStackObject* result, int index, int narray, int lnhash) {
         lua_createtable(*(lua_State**)self, 0, 0);
         // The int widens to a Lua number (double) exactly, so 3 is stored as the key 3.0, which
         // Lua treats the same as integer key 3.
@@ -1265,19 +1272,19 @@ internal class Module1 {
     /// <summary>
     /// Copies s into an ANSI string on the unmanaged heap and stores the pointer in the first field
     /// of self. Characters the system ANSI code page cannot represent do not round-trip. A null s
-    /// gives a null pointer. Every call must be matched by exactly one cb.
+    /// gives a null pointer. Every call must be matched by exactly one FreeMarshalStringANSI.
     /// </summary>
-    internal unsafe static ManagedLuaPlus.MarshalStringANSI* ca(ManagedLuaPlus.MarshalStringANSI* self, string s) {
+    internal unsafe static ManagedLuaPlus.MarshalStringANSI* CreateMarshalStringANSI(ManagedLuaPlus.MarshalStringANSI* self, string s) {
         IntPtr buffer;
         buffer = Marshal.StringToHGlobalAnsi(s);
         *(void**)self = buffer.ToPointer();
         return self;
     }
     /// <summary>
-    /// Releases the buffer from ca. The field is left holding the old address, so self must not be
-    /// used again after this call.
+    /// Releases the buffer from CreateMarshalStringANSI. The field is left holding the old address,
+    /// so self must not be used again after this call.
     /// </summary>
-    internal unsafe static void cb(ManagedLuaPlus.MarshalStringANSI* self) {
+    internal unsafe static void FreeMarshalStringANSI(ManagedLuaPlus.MarshalStringANSI* self) {
         IntPtr buffer;
         buffer = new IntPtr((void*)(*(sbyte**)self));
         // FreeHGlobal on IntPtr.Zero does nothing, so a buffer made from a null string needs no
@@ -1285,19 +1292,20 @@ internal class Module1 {
         Marshal.FreeHGlobal((IntPtr)buffer);
     }
     /// <summary>
-    /// UTF-16 counterpart of ca. The buffer takes 2 bytes per char plus a 2-byte terminator, so
-    /// "ab" uses 6 bytes. It must be matched by one cd.
+    /// UTF-16 counterpart of CreateMarshalStringANSI. The buffer takes 2 bytes per char plus a
+    /// 2-byte terminator, so "ab" uses 6 bytes. It must be matched by one FreeMarshalStringUnicode.
     /// </summary>
-    internal unsafe static ManagedLuaPlus.MarshalStringUnicode* cc(ManagedLuaPlus.MarshalStringUnicode* self, string s) {
+    internal unsafe static ManagedLuaPlus.MarshalStringUnicode* CreateMarshalStringUnicode(ManagedLuaPlus.MarshalStringUnicode* self, string s) {
         IntPtr buffer;
         buffer = Marshal.StringToHGlobalUni(s);
         *(void**)self = buffer.ToPointer();
         return self;
     }
     /// <summary>
-    /// Releases the buffer from cc. As with cb, the stored pointer is not cleared.
+    /// Releases the buffer from CreateMarshalStringUnicode. As with FreeMarshalStringANSI, the
+    /// stored pointer is not cleared.
     /// </summary>
-    internal unsafe static void cd(ManagedLuaPlus.MarshalStringUnicode* self) {
+    internal unsafe static void FreeMarshalStringUnicode(ManagedLuaPlus.MarshalStringUnicode* self) {
         IntPtr buffer;
         buffer = new IntPtr((void*)(*(ushort**)self));
         Marshal.FreeHGlobal((IntPtr)buffer);
@@ -1307,7 +1315,7 @@ internal class Module1 {
     /// through delete. With flags 0 the memory stays with the caller. With flags 1 the returned
     /// pointer no longer points to valid storage and must not be dereferenced.
     /// </summary>
-    internal unsafe static void* ce(LuaObject* self, uint flags) {
+    internal unsafe static void* DestroyLuaObject(LuaObject* self, uint flags) {
         fn(self);
         if ((flags & 1) != 0) {
             delete((void*)self);
@@ -1319,7 +1327,7 @@ internal class Module1 {
     /// with two upvalues in this order: the callback handle first, then the state handle. Each
     /// upvalue must be a full userdata whose first pointer-sized bytes hold a GCHandle value.
     /// </summary>
-    internal unsafe static int ci(lua_State* inState) {
+    internal unsafe static int CallManagedCallback(lua_State* inState) {
         ManagedLuaPlus.LuaState state;
         ManagedLuaPlus.LuaPlusCallback callback;
         void* callbackPtr;
@@ -1332,8 +1340,8 @@ internal class Module1 {
         GCHandle stateHandle;
         GCHandle callbackHandle;
         callbackHandle = GCHandle.FromIntPtr((IntPtr)callbackPtr);
-        // The handle targets must still be allocated. Once cj has freed a handle, this lookup is
-        // no longer valid.
+        // The handle targets must still be allocated. Once CollectHandle has freed a handle, this
+        // lookup is no longer valid.
         callback = (ManagedLuaPlus.LuaPlusCallback)(callbackHandle.Target);
         stateHandle = GCHandle.FromIntPtr((IntPtr)statePtr);
         state = (ManagedLuaPlus.LuaState)(stateHandle.Target);
@@ -1345,7 +1353,7 @@ internal class Module1 {
     /// Collection hook for the userdata that holds a GCHandle. It frees the handle so the managed
     /// object can be collected, and returns no values to Lua.
     /// </summary>
-    internal unsafe static int cj(lua_State* state) {
+    internal unsafe static int CollectHandle(lua_State* state) {
         // A first argument that is not userdata is ignored. lua_isuserdata is also true for light
         // userdata, whose pointer would be dereferenced as if it were a block, so only full
         // userdata holding a handle should reach this hook.
@@ -1358,20 +1366,20 @@ internal class Module1 {
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void cn(OutFileRoot* self) {
+    internal unsafe static void FreeOutFileRoot(OutFileRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         ((GCHandle)handle).Free();
         *(void**)self = null;
     }
     [SecuritySafeCritical]
-    internal unsafe static ManagedLuaPlus.LuaStateOutFile co(OutFileRoot* self) {
+    internal unsafe static ManagedLuaPlus.LuaStateOutFile GetOutFileRoot(OutFileRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         return (ManagedLuaPlus.LuaStateOutFile)((GCHandle)handle).Target;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cq() {
+    internal static bool NativeReasonAllowsLoad() {
         int hasDllMainReason;
         // uint.MaxValue marks "no DllMain reason recorded". In that case the check passes at once.
         if (__native_dllmain_reason == uint.MaxValue) {
@@ -1400,32 +1408,32 @@ internal class Module1 {
     /// Always throws. The first exception is kept as the inner exception and the cleanup failure as
     /// the nested one, so neither is lost.
     /// </summary>
-    internal static void cr(Exception innerException, Exception nestedException) {
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException) {
         throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
     /// <summary>
     /// Always throws and never returns. Callers place it last on a failure path.
     /// </summary>
-    internal static void cs(string errorMessage) {
+    internal static void ThrowModuleLoadException(string errorMessage) {
         throw new ModuleLoadException(errorMessage);
     }
-    internal static void cs(string errorMessage, Exception innerException) {
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException) {
         throw new ModuleLoadException(errorMessage, innerException);
     }
     /// <summary>
     /// Adds handler to the list that the module uninitializer runs when the module is unloaded.
     /// </summary>
-    internal static void ct(EventHandler handler) {
+    internal static void AddUnloadHandler(EventHandler handler) {
         ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
     [SecuritySafeCritical]
-    internal unsafe static Guid cu(_GUID* guid) {
+    internal unsafe static Guid ToGuid(_GUID* guid) {
         Guid result;
         result = new Guid((uint)(*(int*)guid), *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *(byte*)((byte*)guid + 8), *(byte*)((byte*)guid + 9), *(byte*)((byte*)guid + 10), *(byte*)((byte*)guid + 11), *(byte*)((byte*)guid + 12), *(byte*)((byte*)guid + 13), *(byte*)((byte*)guid + 14), *(byte*)((byte*)guid + 15));
         return result;
     }
     [SecuritySafeCritical]
-    internal unsafe static int cx(void* cookie) {
+    internal unsafe static int EnterDefaultDomainCallback(void* cookie) {
         GC.KeepAlive(2147483647);
         return 0;
     }
@@ -1433,48 +1441,51 @@ internal class Module1 {
     /// The module has process initialization to run: _initatexit_m.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cy() {
+    internal static bool HasProcessInitialization() {
         return true;
     }
     /// <summary>
     /// The module has native initialization to run: its native startup.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cz() {
+    internal static bool HasNativeInitialization() {
         return true;
     }
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool da() {
-        // && binds tighter than ||, so this reads as (cy() && !bi) || (cz() && !bk && native
+    internal static bool NeedsDefaultDomain() {
+        // && binds tighter than ||, so this reads as (HasProcessInitialization() &&
+        // !processInitialized) || (HasNativeInitialization() && !nativeInitialized && native
         // startup state == 0). Either group alone makes the result true.
         int result;
-        if (cy() && !bi || cz() && !bk && (int)__native_startup_state == 0) {
+        if (HasProcessInitialization() && !processInitialized || HasNativeInitialization() && !nativeInitialized && (int)__native_startup_state == 0) {
             result = 1;
         } else result = 0;
         return (byte)result != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool db() {
-        return bj;
+    internal static bool IsDefaultDomainEntered() {
+        return defaultDomainEntered;
     }
     /// <summary>
-    /// Enters the default domain: runs the cookie callback and records the entry in bj.
+    /// Enters the default domain: runs the cookie callback and records the entry in
+    /// defaultDomainEntered.
     /// </summary>
     [SecurityCritical]
-    internal unsafe static void dc() {
-        cx(null);
-        bj = true;
+    internal unsafe static void EnterDefaultDomain() {
+        EnterDefaultDomainCallback(null);
+        defaultDomainEntered = true;
     }
     /// <summary>
-    /// Each of these resets puts one fixed-address field back to zero or false. Clearing ba makes
-    /// dv skip all later unload work, and clearing ap lets dv run its unload work again.
+    /// Each of these resets puts one fixed-address field back to zero or false. Clearing
+    /// domainInitialized makes OnModuleUnload skip all later unload work, and clearing
+    /// unloadStarted lets OnModuleUnload run its unload work again.
     /// </summary>
-    internal static void dd() {
-        ba = 0;
+    internal static void ResetDomainInitialized() {
+        domainInitialized = 0;
     }
-    internal static void de() {
-        ap = 0;
+    internal static void ResetUnloadStarted() {
+        unloadStarted = 0;
     }
     internal static void df() {
         av = false;
@@ -1492,162 +1503,168 @@ internal class Module1 {
         at = 0;
     }
     [SecurityCritical]
-    internal unsafe static void dl(LanguageSupport* self) {
-        ec((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dc();
+    internal unsafe static void InitializeDefaultDomain(LanguageSupport* self) {
+        SetStringRoot((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        EnterDefaultDomain();
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void dq(LanguageSupport* self) {
-        // The message is set before dv is registered, so a failure during registration reports the
-        // unload-event stage.
-        ec((StringRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
-        ct(dv);
+    internal unsafe static void RegisterForUnload(LanguageSupport* self) {
+        // The message is set before OnModuleUnload is registered, so a failure during registration
+        // reports the unload-event stage.
+        SetStringRoot((StringRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
+        AddUnloadHandler(OnModuleUnload);
     }
     /// <summary>
-    /// The load's stages. Each sets its own message first, so that ed names the stage that failed.
+    /// The load's stages. Each sets its own message first, so that GetStringRoot names the stage
+    /// that failed.
     /// </summary>
     [SecurityCritical]
-    internal unsafe static void dr(LanguageSupport* self) {
-        if (da()) {
-            dl(self);
+    internal unsafe static void RunLoadStages(LanguageSupport* self) {
+        if (NeedsDefaultDomain()) {
+            InitializeDefaultDomain(self);
         }
-        ec((StringRoot*)self, "The C++ module failed to load during native initialization.\n");
-        if (cz() && __native_startup_state == 0) {
+        SetStringRoot((StringRoot*)self, "The C++ module failed to load during native initialization.\n");
+        if (HasNativeInitialization() && __native_startup_state == 0) {
             // Started, then done: the module has no native initializers to run in between.
             __native_startup_state = 1;
             __native_startup_state = 2;
-            bk = true;
-            bo = true;
+            nativeInitialized = true;
+            nativeInitializedByConstructor = true;
         }
-        ec((StringRoot*)self, "The C++ module failed to load during process initialization.\n");
-        if (cy() && !bi) {
+        SetStringRoot((StringRoot*)self, "The C++ module failed to load during process initialization.\n");
+        if (HasProcessInitialization() && !processInitialized) {
             _initatexit_m();
-            bi = true;
+            processInitialized = true;
         }
-        ec((StringRoot*)self, "The C++ module failed to load during appdomain initialization.\n");
-        dd();
-        de();
+        SetStringRoot((StringRoot*)self, "The C++ module failed to load during appdomain initialization.\n");
+        ResetDomainInitialized();
+        ResetUnloadStarted();
         df();
         dg();
         dh();
         di();
         dj();
         _initatexit_app_domain();
-        ba = 1;
-        dq(self);
+        domainInitialized = 1;
+        RegisterForUnload(self);
     }
     [SecurityCritical]
-    internal unsafe static void ds() {
+    internal unsafe static void UninitializeAppDomain() {
         _app_exit_callback();
     }
     [SecurityCritical]
-    internal unsafe static int dt(void* cookie) {
+    internal unsafe static int UninitializeDefaultDomainCallback(void* cookie) {
         _exit_callback();
-        bi = false;
-        if (bo) {
+        processInitialized = false;
+        if (nativeInitializedByConstructor) {
             _cexit();
-            // Resetting the native startup state to 0 is one of the conditions da checks before
-            // reporting true.
+            // Resetting the native startup state to 0 is one of the conditions NeedsDefaultDomain
+            // checks before reporting true.
             __native_startup_state = 0;
-            bo = false;
+            nativeInitializedByConstructor = false;
         }
-        bk = false;
+        nativeInitialized = false;
         return 0;
     }
     /// <summary>
-    /// Runs on the last reference: leaves the default domain through dt while it was entered.
+    /// Runs on the last reference: leaves the default domain through
+    /// UninitializeDefaultDomainCallback while it was entered.
     /// </summary>
     [SecurityCritical]
-    internal unsafe static void du() {
-        if (db()) {
-            dt(null);
-            bj = false;
+    internal unsafe static void UninitializeDefaultDomain() {
+        if (IsDefaultDomainEntered()) {
+            UninitializeDefaultDomainCallback(null);
+            defaultDomainEntered = false;
         }
     }
     [SecurityCritical]
     [PrePrepareMethod]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void dv(object source, EventArgs arguments) {
+    internal static void OnModuleUnload(object source, EventArgs arguments) {
         bool lastReference;
-        if (ba != 0 && Interlocked.Exchange(ref ap, 1) == 0) {
-            // The count is read as the decrement happens, before ds runs. Example: bl 2 becomes 1,
-            // ds runs, and du is skipped. bl 1 becomes 0, ds runs, and then du runs.
-            lastReference = Interlocked.Decrement(ref bl) == 0;
-            ds();
+        if (domainInitialized != 0 && Interlocked.Exchange(ref unloadStarted, 1) == 0) {
+            // The count is read as the decrement happens, before UninitializeAppDomain runs.
+            // Example: moduleReferences 2 becomes 1, UninitializeAppDomain runs, and
+            // UninitializeDefaultDomain is skipped. moduleReferences 1 becomes 0,
+            // UninitializeAppDomain runs, and then UninitializeDefaultDomain runs.
+            lastReference = Interlocked.Decrement(ref moduleReferences) == 0;
+            UninitializeAppDomain();
             if ((byte)(lastReference ? 1 : 0) != 0) {
-                du();
+                UninitializeDefaultDomain();
             }
         }
     }
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal unsafe static void dw(LanguageSupport* self, Exception innerException) {
+    internal unsafe static void CleanupFailedLoad(LanguageSupport* self, Exception innerException) {
         bool lastReference;
         try {
-            // ds runs even when other references remain. Only du waits for the count to reach 0.
-            lastReference = Interlocked.Decrement(ref bl) == 0;
-            ds();
+            // UninitializeAppDomain runs even when other references remain. Only
+            // UninitializeDefaultDomain waits for the count to reach 0.
+            lastReference = Interlocked.Decrement(ref moduleReferences) == 0;
+            UninitializeAppDomain();
             if ((byte)(lastReference ? 1 : 0) != 0) {
-                du();
+                UninitializeDefaultDomain();
             }
         } catch (Exception nested) {
-            cr(innerException, nested);
+            ThrowNestedModuleLoadException(innerException, nested);
         } catch {
-            cr(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
     }
     [SecurityCritical]
-    internal unsafe static LanguageSupport* dx(LanguageSupport* self) {
-        // Allocates the handle that holds the stage message. Every dx must be matched by one dy,
-        // or the handle stays allocated.
-        ea((StringRoot*)self);
+    internal unsafe static LanguageSupport* CreateLanguageSupport(LanguageSupport* self) {
+        // Allocates the handle that holds the stage message. Every CreateLanguageSupport must be
+        // matched by one DestroyLanguageSupport, or the handle stays allocated.
+        AllocStringRoot((StringRoot*)self);
         return self;
     }
     [SecurityCritical]
-    internal unsafe static void dy(LanguageSupport* self) {
-        eb((StringRoot*)self);
+    internal unsafe static void DestroyLanguageSupport(LanguageSupport* self) {
+        FreeStringRoot((StringRoot*)self);
     }
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void dz(LanguageSupport* self) {
+    internal unsafe static void LoadModule(LanguageSupport* self) {
         bool referenceTaken = false;
         // The increment and the flag are set inside the finally of an empty try within a
         // constrained region. A thread abort cannot land between them, so referenceTaken is true
-        // exactly when bl was incremented.
+        // exactly when moduleReferences was incremented.
         RuntimeHelpers.PrepareConstrainedRegions();
         try {
-            // This is the generic message. Later stages overwrite it with ec, so ed returns the
-            // message of the stage that failed.
-            ec((StringRoot*)self, "The C++ module failed to load.\n");
+            // This is the generic message. Later stages overwrite it with SetStringRoot, so
+            // GetStringRoot returns the message of the stage that failed.
+            SetStringRoot((StringRoot*)self, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try {
             } finally {
-                Interlocked.Increment(ref bl);
+                Interlocked.Increment(ref moduleReferences);
                 referenceTaken = true;
             }
-            dr(self);
+            RunLoadStages(self);
         } catch (Exception error) {
             // Only a reference that was actually taken is released. Releasing one that was never
-            // taken would drive bl below its true count and run du too early.
+            // taken would drive moduleReferences below its true count and run
+            // UninitializeDefaultDomain too early.
             if (referenceTaken) {
-                dw(self, error);
+                CleanupFailedLoad(self, error);
             }
-            // Always throws. If dw threw first, this line is not reached and the combined
-            // exception from cr propagates instead.
-            cs(ed((StringRoot*)self), error);
+            // Always throws. If CleanupFailedLoad threw first, this line is not reached and the
+            // combined exception from ThrowNestedModuleLoadException propagates instead.
+            ThrowModuleLoadException(GetStringRoot((StringRoot*)self), error);
         } catch {
             if (referenceTaken) {
-                dw(self, null);
+                CleanupFailedLoad(self, null);
             }
-            cs(ed((StringRoot*)self), null);
+            ThrowModuleLoadException(GetStringRoot((StringRoot*)self), null);
         }
     }
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static StringRoot* ea(StringRoot* self) {
+    internal unsafe static StringRoot* AllocStringRoot(StringRoot* self) {
         IntPtr handle;
         handle = (IntPtr)GCHandle.Alloc(null);
         *(void**)self = handle.ToPointer();
@@ -1655,9 +1672,9 @@ internal class Module1 {
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void eb(StringRoot* self) {
-        // Frees the handle from ea and zeroes the field. Neither ec nor ed may be used on self
-        // afterwards.
+    internal unsafe static void FreeStringRoot(StringRoot* self) {
+        // Frees the handle from AllocStringRoot and zeroes the field. Neither SetStringRoot nor
+        // GetStringRoot may be used on self afterwards.
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         ((GCHandle)handle).Free();
@@ -1665,7 +1682,7 @@ internal class Module1 {
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static StringRoot* ec(StringRoot* self, string t) {
+    internal unsafe static StringRoot* SetStringRoot(StringRoot* self, string t) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         GCHandle target = (GCHandle)handle;
@@ -1673,37 +1690,38 @@ internal class Module1 {
         return self;
     }
     [SecuritySafeCritical]
-    internal unsafe static string ed(StringRoot* self) {
+    internal unsafe static string GetStringRoot(StringRoot* self) {
         IntPtr handle;
         handle = new IntPtr(*(void**)self);
         return (string)((GCHandle)handle).Target;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static ValueType ef() {
+    internal unsafe static ValueType GetLockHandle() {
         IntPtr handle;
-        if (bv != null) {
-            handle = new IntPtr(bv);
+        if (lockHandle != null) {
+            handle = new IntPtr(lockHandle);
             return (ValueType)GCHandle.FromIntPtr(handle);
         }
         return null;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void eg(object value) {
-        bv = null;
-        eh(value);
+    internal unsafe static void InitializeLockObject(object value) {
+        lockHandle = null;
+        SetLockObject(value);
     }
     /// <summary>
-    /// Stores value as the global lock's object, allocating the handle in bv when there is none.
+    /// Stores value as the global lock's object, allocating the handle in lockHandle when there is
+    /// none.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void eh(object value) {
-        if (bv == null) {
-            bv = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    internal unsafe static void SetLockObject(object value) {
+        if (lockHandle == null) {
+            lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
         } else {
-            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(bv));
+            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(lockHandle));
             handle.Target = value;
         }
     }
@@ -1712,62 +1730,62 @@ internal class Module1 {
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static object ei() {
-        ValueType handle = ef();
+    internal static object GetLockObject() {
+        ValueType handle = GetLockHandle();
         if (handle == null) {
             return null;
         }
         return ((GCHandle)handle).Target;
     }
     /// <summary>
-    /// Frees the global lock's handle and sets bv to null.
+    /// Frees the global lock's handle and sets lockHandle to null.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void ej() {
-        if (bv != null) {
-            GCHandle.FromIntPtr(new IntPtr(bv)).Free();
-            bv = null;
+    internal unsafe static void FreeLockHandle() {
+        if (lockHandle != null) {
+            GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+            lockHandle = null;
         }
     }
     [DebuggerStepThrough]
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ek() {
+    internal static bool HasLockObject() {
         int result;
-        if (ei() == null) {
+        if (GetLockObject() == null) {
             result = 0;
         } else result = 1;
         return (byte)result != 0;
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void el() {
-        if (!ek()) {
-            eg(new object());
-            bw = 0;
+    internal static void AddLockReference() {
+        if (!HasLockObject()) {
+            InitializeLockObject(new object());
+            lockReferences = 0;
         }
-        bw = bw + 1;
+        lockReferences = lockReferences + 1;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void em() {
-        bw = bw - 1;
-        if (bw == 0) {
-            ej();
+    internal static void RemoveLockReference() {
+        lockReferences = lockReferences - 1;
+        if (lockReferences == 0) {
+            FreeLockHandle();
         }
     }
     [SecurityCritical]
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool en() {
-        el();
-        return ek();
+    internal static bool AcquireLock() {
+        AddLockReference();
+        return HasLockObject();
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void eo() {
-        em();
+    internal static void ReleaseLock() {
+        RemoveLockReference();
     }
     [SecurityCritical]
     [DebuggerStepThrough]
@@ -1776,14 +1794,15 @@ internal class Module1 {
         int result;
         expected = true;
         result = 0;
-        if (en() == expected) {
+        if (AcquireLock() == expected) {
             IntPtr block;
             block = Marshal.AllocHGlobal(32 * sizeof(void*));
-            // The block is stored encoded, so anything reading bt or bu must decode it first. bt
-            // and bu start equal and bs is set to 32.
-            bt = (void**)EncodePointer(block.ToPointer());
-            bu = bt;
-            bs = 32;
+            // The block is stored encoded, so anything reading __onexitbegin_m or __onexitend_m
+            // must decode it first. __onexitbegin_m and __onexitend_m start equal and
+            // __exit_list_size_m is set to 32.
+            __onexitbegin_m = (void**)EncodePointer(block.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32;
             result = 1;
         }
         return result;
@@ -1793,7 +1812,7 @@ internal class Module1 {
     internal unsafe static int _initatexit_app_domain() {
         bool expected;
         expected = true;
-        if (en() == expected) {
+        if (AcquireLock() == expected) {
             IntPtr block;
             block = Marshal.AllocHGlobal(32 * sizeof(void*));
             // Begin and end are set to the same encoded pointer, which marks the list as empty
@@ -1810,7 +1829,7 @@ internal class Module1 {
     }
     [SecurityCritical]
     internal unsafe static void _exit_callback() {
-        _run_exit_list(ref bt, ref bu);
+        _run_exit_list(ref __onexitbegin_m, ref __onexitend_m);
     }
     /// <summary>
     /// Calls the entries of an exit list from the end back to the begin, skipping those that hold
@@ -1832,18 +1851,18 @@ internal class Module1 {
         Marshal.FreeHGlobal((IntPtr)first);
         begin = null;
         end = null;
-        eo();
+        ReleaseLock();
     }
     [DebuggerStepThrough]
-    internal static ModuleHandle ep() {
+    internal static ModuleHandle GetThisModuleHandle() {
         return typeof(ThisModule).Module.ModuleHandle;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static delegate*<void*> eq(delegate*<void*> methodToken) {
+    internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken) {
         IntPtr functionPointer;
         RuntimeMethodHandle methodHandle;
-        ModuleHandle module = ep();
+        ModuleHandle module = GetThisModuleHandle();
         methodHandle = module.ResolveMethodHandle((int)(void*)methodToken);
         // GetFunctionPointer gives a native-callable address for the resolved method. This result,
         // not the token, is what may be called.

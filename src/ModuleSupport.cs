@@ -10,22 +10,23 @@ namespace ModuleSupport {
         }
     }
     /// <summary>
-    /// A pointer-sized field holding a GCHandle to a string. ea allocates it, ec and ed set and
-    /// read the string, and eb frees it.
+    /// A pointer-sized field holding a GCHandle to a string. AllocStringRoot allocates it,
+    /// SetStringRoot and GetStringRoot set and read the string, and FreeStringRoot frees it.
     /// </summary>
     internal struct StringRoot {
         internal IntPtr handle;
     }
     /// <summary>
-    /// A pointer-sized field holding a GCHandle to a ManagedLuaPlus.LuaStateOutFile. co reads it
-    /// and cn frees it.
+    /// A pointer-sized field holding a GCHandle to a ManagedLuaPlus.LuaStateOutFile. GetOutFileRoot
+    /// reads it and FreeOutFileRoot frees it.
     /// </summary>
     internal struct OutFileRoot {
         internal IntPtr handle;
     }
     /// <summary>
     /// The load's stack object. Its first field is the message of the stage now running, which is
-    /// why dx, dy, dz and the stages cast it to StringRoot*.
+    /// why CreateLanguageSupport, DestroyLanguageSupport, LoadModule and the stages cast it to
+    /// StringRoot*.
     /// </summary>
     internal struct LanguageSupport {
         internal StringRoot message;
@@ -64,7 +65,7 @@ namespace ModuleSupport {
         internal Exception NestedException { get; }
     }
     /// <summary>
-    /// A class of this module, through which ep finds the module's metadata.
+    /// A class of this module, through which GetThisModuleHandle finds the module's metadata.
     /// </summary>
     internal class ThisModule {
     }

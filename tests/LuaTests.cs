@@ -62,7 +62,7 @@ public class LuaTests {
     }
 
     [Fact]
-    public unsafe void bzPutsANewTableUnderANameOrAnIndexAndLeavesItOnTop() {
+    public unsafe void CreateTablePutsANewTableUnderANameOrAnIndexAndLeavesItOnTop() {
         LuaState lua = new LuaState();
         lua_State* state = (lua_State*)lua.native;
         LuaStackObject parent = new LuaStackObject { state = lua.native, index = 1 };
@@ -70,14 +70,14 @@ public class LuaTests {
         LuaStackObject numbered;
         MarshalStringANSI key;
         Module1.lua_createtable(state, 0, 0);
-        Module1.ca(&key, "child");
-        Module1.bz(&parent, &named, key.value, 0, 0);
-        Module1.bz(&parent, &numbered, 3, 0, 0);
+        Module1.CreateMarshalStringANSI(&key, "child");
+        Module1.CreateTable(&parent, &named, key.value, 0, 0);
+        Module1.CreateTable(&parent, &numbered, 3, 0, 0);
         Assert.True(named.state == lua.native && numbered.state == lua.native);
         Assert.Equal(2, named.index);
         Assert.Equal(3, numbered.index);
         Module1.lua_getfield(state, 1, key.value);
-        Module1.cb(&key);
+        Module1.FreeMarshalStringANSI(&key);
         Assert.Equal(1, Module1.lua_rawequal(state, -1, 2));
         Module1.lua_rawgeti(state, 1, 3);
         Assert.Equal(1, Module1.lua_rawequal(state, -1, 3));
@@ -87,19 +87,19 @@ public class LuaTests {
     public unsafe void StringsAreCopiedNulEndedAndANullStringGivesNull() {
         MarshalStringANSI ansi;
         MarshalStringUnicode wide;
-        Module1.ca(&ansi, "ab");
+        Module1.CreateMarshalStringANSI(&ansi, "ab");
         Assert.Equal("ab", new string(ansi.value));
-        Module1.cb(&ansi);
-        Module1.cc(&wide, "ab");
+        Module1.FreeMarshalStringANSI(&ansi);
+        Module1.CreateMarshalStringUnicode(&wide, "ab");
         Assert.Equal(new ushort[] { 'a', 'b', 0 }, new[] { wide.value[0], wide.value[1], wide.value[2] });
-        Module1.cd(&wide);
-        Module1.ca(&ansi, null);
+        Module1.FreeMarshalStringUnicode(&wide);
+        Module1.CreateMarshalStringANSI(&ansi, null);
         Assert.True(ansi.value == null);
-        Module1.cb(&ansi);
+        Module1.FreeMarshalStringANSI(&ansi);
     }
 
     [Fact]
-    public unsafe void ceEmptiesTheObjectAndFreesItsBlockOnlyWithBitZero() {
+    public unsafe void DestroyLuaObjectEmptiesTheObjectAndFreesItsBlockOnlyWithBitZero() {
         LuaState lua = new LuaState();
         Module1.lua_pushnumber((lua_State*)lua.native, 1);
         // The stand-in's LuaObject holds its state pointer, then its registry reference.
@@ -107,11 +107,11 @@ public class LuaTests {
         LuaObject* owned = (LuaObject*)Marshal.AllocHGlobal(2 * IntPtr.Size);
         Module1.fl(kept, lua.native, 1);
         Module1.fl(owned, lua.native, 1);
-        Assert.True(Module1.ce(kept, 0) == kept);
+        Assert.True(Module1.DestroyLuaObject(kept, 0) == kept);
         Assert.True(*(void**)kept == null);
         // Still the caller's: freeing it again after a delete would abort the process.
         Marshal.FreeHGlobal((IntPtr)kept);
-        Module1.ce(owned, 1);
+        Module1.DestroyLuaObject(owned, 1);
     }
 
     [Fact]
@@ -119,8 +119,8 @@ public class LuaTests {
         ManagedLuaPlus.LuaStateOutFile file = new ManagedLuaPlus.LuaStateOutFile();
         OutFileRoot root;
         root.handle = GCHandle.ToIntPtr(GCHandle.Alloc(file));
-        Assert.Same(file, Module1.co(&root));
-        Module1.cn(&root);
+        Assert.Same(file, Module1.GetOutFileRoot(&root));
+        Module1.FreeOutFileRoot(&root);
         Assert.Equal(IntPtr.Zero, root.handle);
     }
 }

@@ -12,31 +12,32 @@ using Xunit;
 public class ModuleTests {
     [Fact]
     public unsafe void LoadingTheModuleRunsEveryStage() {
-        Assert.Equal(1, Module1.ba);
-        Assert.Equal(1, Module1.bl);
-        Assert.True(Module1.db());
-        Assert.True(Module1.bi);
-        Assert.True(Module1.bk);
-        Assert.True(Module1.bo);
+        Assert.Equal(1, Module1.domainInitialized);
+        Assert.Equal(1, Module1.moduleReferences);
+        Assert.True(Module1.IsDefaultDomainEntered());
+        Assert.True(Module1.processInitialized);
+        Assert.True(Module1.nativeInitialized);
+        Assert.True(Module1.nativeInitializedByConstructor);
         Assert.NotEqual(0, Module1.__native_startup_state);
-        Assert.True(Module1.bt != null && Module1.bt == Module1.bu);
+        Assert.True(Module1.__onexitbegin_m != null && Module1.__onexitbegin_m == Module1.__onexitend_m);
         Assert.True(Module1.__onexitbegin_app_domain != null && Module1.__onexitbegin_app_domain == Module1.__onexitend_app_domain);
-        Assert.Contains(new EventHandler(Module1.dv), ModuleUninitializer._ModuleUninitializer.handlers);
+        Assert.Contains(new EventHandler(Module1.OnModuleUnload), ModuleUninitializer._ModuleUninitializer.handlers);
     }
 
     /// <summary>
-    /// Loads the module in another domain and records its state after dv, at DomainUnload.
+    /// Loads the module in another domain and records its state after OnModuleUnload, at
+    /// DomainUnload.
     /// </summary>
     public class UnloadProbe : MarshalByRefObject {
         public unsafe void Load(long record, bool nativeStartupFromConstructor) {
-            Module1.bo = nativeStartupFromConstructor;
-            Module1.ct((source, arguments) => {
+            Module1.nativeInitializedByConstructor = nativeStartupFromConstructor;
+            Module1.AddUnloadHandler((source, arguments) => {
                 int* values = (int*)record;
-                values[0] = Module1.ap;
-                values[1] = Module1.bl;
-                values[2] = Module1.bi || Module1.bk || Module1.bo || Module1.db() ? 1 : 0;
+                values[0] = Module1.unloadStarted;
+                values[1] = Module1.moduleReferences;
+                values[2] = Module1.processInitialized || Module1.nativeInitialized || Module1.nativeInitializedByConstructor || Module1.IsDefaultDomainEntered() ? 1 : 0;
                 values[3] = Module1.__native_startup_state;
-                values[4] = Module1.bt == null && Module1.__onexitbegin_app_domain == null ? 1 : 0;
+                values[4] = Module1.__onexitbegin_m == null && Module1.__onexitbegin_app_domain == null ? 1 : 0;
             });
         }
     }
@@ -56,19 +57,19 @@ public class ModuleTests {
     }
 
     [Fact]
-    public void dvDoesNothingWhileBaIsZeroOrAfterTheFirstNotice() {
-        int references = Module1.bl;
+    public void OnModuleUnloadDoesNothingBeforeTheDomainIsInitializedOrAfterTheFirstNotice() {
+        int references = Module1.moduleReferences;
         try {
-            Module1.ba = 0;
-            Module1.dv(null, EventArgs.Empty);
-            Assert.Equal(0, Module1.ap);
-            Module1.ba = 1;
-            Module1.ap = 1;
-            Module1.dv(null, EventArgs.Empty);
-            Assert.Equal(references, Module1.bl);
+            Module1.domainInitialized = 0;
+            Module1.OnModuleUnload(null, EventArgs.Empty);
+            Assert.Equal(0, Module1.unloadStarted);
+            Module1.domainInitialized = 1;
+            Module1.unloadStarted = 1;
+            Module1.OnModuleUnload(null, EventArgs.Empty);
+            Assert.Equal(references, Module1.moduleReferences);
         } finally {
-            Module1.ba = 1;
-            Module1.ap = 0;
+            Module1.domainInitialized = 1;
+            Module1.unloadStarted = 0;
         }
     }
 
@@ -82,7 +83,7 @@ public class ModuleTests {
 
     [Fact]
     public unsafe void TheExitListRunsFromTheEndBackSkipsEmptySlotsAndIsFreed() {
-        int references = Module1.bw;
+        int references = Module1.lockReferences;
         // A list filled to the capacity that _initatexit_app_domain gives it.
         uint size = Module1.__exit_list_size_app_domain;
         void** slot = (void**)Module1.DecodePointer(Module1.__onexitend_app_domain);
@@ -96,55 +97,55 @@ public class ModuleTests {
         Module1._app_exit_callback();
         Assert.Equal(new[] { 2, 1 }, called);
         Assert.True(Module1.__onexitbegin_app_domain == null);
-        Assert.Equal(references - 1, Module1.bw);
+        Assert.Equal(references - 1, Module1.lockReferences);
         Module1._app_exit_callback();
-        Assert.Equal(references - 1, Module1.bw);
+        Assert.Equal(references - 1, Module1.lockReferences);
         Module1._initatexit_app_domain();
     }
 
     [Fact]
     public void TheLockIsFreedWhenItsCountReachesZeroAndMadeAgain() {
-        int references = Module1.bw;
-        object held = Module1.ei();
+        int references = Module1.lockReferences;
+        object held = Module1.GetLockObject();
         Assert.NotNull(held);
         for (int i = 0; i < references; i++) {
-            Module1.em();
+            Module1.RemoveLockReference();
         }
-        Assert.Null(Module1.ei());
-        Assert.True(Module1.en());
-        Assert.NotSame(held, Module1.ei());
+        Assert.Null(Module1.GetLockObject());
+        Assert.True(Module1.AcquireLock());
+        Assert.NotSame(held, Module1.GetLockObject());
         for (int i = 1; i < references; i++) {
-            Module1.el();
+            Module1.AddLockReference();
         }
-        Assert.Equal(references, Module1.bw);
+        Assert.Equal(references, Module1.lockReferences);
     }
 
     [Fact]
-    public unsafe void cuGivesTheEqualGuid() {
+    public unsafe void ToGuidGivesTheEqualGuid() {
         Guid expected = Guid.NewGuid();
         fixed (byte* native = expected.ToByteArray()) {
-            Assert.Equal(expected, Module1.cu((_GUID*)native));
+            Assert.Equal(expected, Module1.ToGuid((_GUID*)native));
         }
     }
 
     [Fact]
-    public unsafe void eqGivesTheFunctionPointerOfAMethodToken() {
-        MethodInfo method = typeof(Module1).GetMethod(nameof(Module1.cq), BindingFlags.Static | BindingFlags.NonPublic);
-        delegate*<void*> found = Module1.eq((delegate*<void*>)(void*)method.MetadataToken);
+    public unsafe void ResolveFunctionPointerGivesTheFunctionPointerOfAMethodToken() {
+        MethodInfo method = typeof(Module1).GetMethod(nameof(Module1.NativeReasonAllowsLoad), BindingFlags.Static | BindingFlags.NonPublic);
+        delegate*<void*> found = Module1.ResolveFunctionPointer((delegate*<void*>)(void*)method.MetadataToken);
         Assert.Equal(method.MethodHandle.GetFunctionPointer(), (IntPtr)found);
     }
 
     [Fact]
-    public void cqPassesWithNoReasonOrAVcclritReasonAndFailsForDllMainReasonOne() {
+    public void NativeReasonAllowsLoadWithNoReasonOrAVcclritReasonButNotForDllMainReasonOne() {
         try {
-            Assert.True(Module1.cq());
+            Assert.True(Module1.NativeReasonAllowsLoad());
             Module1.__native_dllmain_reason = 1;
-            Assert.False(Module1.cq());
+            Assert.False(Module1.NativeReasonAllowsLoad());
             Module1.__native_dllmain_reason = 2;
-            Assert.True(Module1.cq());
+            Assert.True(Module1.NativeReasonAllowsLoad());
             Module1.__native_dllmain_reason = 1;
             Module1.__native_vcclrit_reason = 0;
-            Assert.True(Module1.cq());
+            Assert.True(Module1.NativeReasonAllowsLoad());
         } finally {
             Module1.__native_dllmain_reason = uint.MaxValue;
             Module1.__native_vcclrit_reason = uint.MaxValue;
@@ -152,31 +153,31 @@ public class ModuleTests {
     }
 
     [Fact]
-    public void daAsksForTheDefaultDomainWhileProcessOrNativeInitializationIsMissing() {
+    public void NeedsDefaultDomainWhileProcessOrNativeInitializationIsMissing() {
         try {
-            Assert.False(Module1.da());
-            Module1.bi = false;
-            Assert.True(Module1.da());
-            Module1.bi = true;
-            Module1.bk = false;
-            Assert.False(Module1.da());
+            Assert.False(Module1.NeedsDefaultDomain());
+            Module1.processInitialized = false;
+            Assert.True(Module1.NeedsDefaultDomain());
+            Module1.processInitialized = true;
+            Module1.nativeInitialized = false;
+            Assert.False(Module1.NeedsDefaultDomain());
             Module1.__native_startup_state = 0;
-            Assert.True(Module1.da());
+            Assert.True(Module1.NeedsDefaultDomain());
         } finally {
-            Module1.bi = true;
-            Module1.bk = true;
+            Module1.processInitialized = true;
+            Module1.nativeInitialized = true;
             Module1.__native_startup_state = 2;
         }
     }
 
     [Fact]
-    public void csAndCrThrowKeepingTheirCauses() {
+    public void TheLoadExceptionsKeepTheirCauses() {
         Exception cause = new InvalidOperationException();
         Exception nested = new Exception();
-        ModuleLoadException error = Assert.Throws<ModuleLoadException>(() => Module1.cs("stage", cause));
+        ModuleLoadException error = Assert.Throws<ModuleLoadException>(() => Module1.ThrowModuleLoadException("stage", cause));
         Assert.Equal("stage", error.Message);
         Assert.Same(cause, error.InnerException);
-        ModuleLoadExceptionHandlerException both = Assert.Throws<ModuleLoadExceptionHandlerException>(() => Module1.cr(cause, nested));
+        ModuleLoadExceptionHandlerException both = Assert.Throws<ModuleLoadExceptionHandlerException>(() => Module1.ThrowNestedModuleLoadException(cause, nested));
         Assert.Same(cause, both.InnerException);
         Assert.Same(nested, both.NestedException);
     }
@@ -184,23 +185,23 @@ public class ModuleTests {
     [Fact]
     public unsafe void AStageThatThrowsReleasesItsReferenceAndNamesTheStage() {
         ModuleUninitializer uninitializer = ModuleUninitializer._ModuleUninitializer;
-        int references = Module1.bl;
+        int references = Module1.moduleReferences;
         ModuleLoadException error = null;
         LanguageSupport support;
-        Module1.dx(&support);
+        Module1.CreateLanguageSupport(&support);
         try {
             ModuleUninitializer._ModuleUninitializer = null;
-            Module1.dz(&support);
+            Module1.LoadModule(&support);
         } catch (ModuleLoadException thrown) {
             error = thrown;
         } finally {
             ModuleUninitializer._ModuleUninitializer = uninitializer;
             Module1._initatexit_app_domain();
-            Module1.dy(&support);
+            Module1.DestroyLanguageSupport(&support);
         }
         Assert.Equal("The C++ module failed to load during registration for the unload events.\n", error.Message);
         Assert.IsType<NullReferenceException>(error.InnerException);
-        Assert.Equal(references, Module1.bl);
+        Assert.Equal(references, Module1.moduleReferences);
         Assert.Equal(IntPtr.Zero, support.message.handle);
     }
 }
