@@ -1218,30 +1218,25 @@ internal class Module1 {
         // - 1 finds the table.
         lua_pushstring(*(lua_State**)self, name);
         lua_State* state;
-        lua_State* stateCopy;
-        LuaState* owner;
-        state = (stateCopy = *(lua_State**)self);
+        state = *(lua_State**)self;
         // A copy of the table is pushed as the value. lua_settable pops both key and value, and
         // only this copy is consumed, so the original table stays on the stack.
-        lua_pushvalue(stateCopy, lua_gettop(state) - 1);
-        // The stack index sits after the pointer-sized state field in self. The index is used
-        // after three pushes, so it has to be absolute or a pseudo-index; a negative relative
-        // index would now point at a different slot. lua_settable can run a __newindex
-        // metamethod on the parent table.
-        lua_settable(*(lua_State**)self, *(int*)((byte*)self + sizeof(void*)));
+        lua_pushvalue(state, lua_gettop(state) - 1);
+        // The index is used after three pushes, so it has to be absolute or a pseudo-index; a
+        // negative relative index would now point at a different slot. lua_settable can run a
+        // __newindex metamethod on the parent table.
+        lua_settable(*(lua_State**)self, self->index);
         lua_State* topState;
-        lua_State* topStateCopy;
         int top;
-        topState = (topStateCopy = *(lua_State**)self);
+        topState = *(lua_State**)self;
         // Example: parent at index 2 with top 4. createtable makes top 5, pushstring 6,
         // pushvalue(5) 7, and settable(2) pops 6 and 7. The returned object therefore holds index
         // 5.
-        top = lua_gettop(topStateCopy);
+        top = lua_gettop(topState);
         // result receives the same state pointer self held, followed by the absolute index of the
         // new table.
-        owner = (LuaState*)topState;
-        *(LuaState**)result = owner;
-        *(int*)((byte*)result + sizeof(void*)) = top;
+        result->state = (LuaState*)topState;
+        result->index = top;
         return result;
     }
     /// <summary>
@@ -1254,19 +1249,15 @@ internal class Module1 {
         // Lua treats the same as integer key 3.
         lua_pushnumber(*(lua_State**)self, index);
         lua_State* state;
-        lua_State* stateCopy;
-        LuaState* owner;
-        state = (stateCopy = *(lua_State**)self);
-        lua_pushvalue(stateCopy, lua_gettop(state) - 1);
-        lua_settable(*(lua_State**)self, *(int*)((byte*)self + sizeof(void*)));
+        state = *(lua_State**)self;
+        lua_pushvalue(state, lua_gettop(state) - 1);
+        lua_settable(*(lua_State**)self, self->index);
         lua_State* topState;
-        lua_State* topStateCopy;
         int top;
-        topState = (topStateCopy = *(lua_State**)self);
-        top = lua_gettop(topStateCopy);
-        owner = (LuaState*)topState;
-        *(LuaState**)result = owner;
-        *(int*)((byte*)result + sizeof(void*)) = top;
+        topState = *(lua_State**)self;
+        top = lua_gettop(topState);
+        result->state = (LuaState*)topState;
+        result->index = top;
         return result;
     }
     /// <summary>
@@ -1286,10 +1277,10 @@ internal class Module1 {
     /// </summary>
     internal unsafe static void FreeMarshalStringANSI(ManagedLuaPlus.MarshalStringANSI* self) {
         IntPtr buffer;
-        buffer = new IntPtr((void*)(*(sbyte**)self));
+        buffer = new IntPtr(*(sbyte**)self);
         // FreeHGlobal on IntPtr.Zero does nothing, so a buffer made from a null string needs no
         // special case.
-        Marshal.FreeHGlobal((IntPtr)buffer);
+        Marshal.FreeHGlobal(buffer);
     }
     /// <summary>
     /// UTF-16 counterpart of CreateMarshalStringANSI. The buffer takes 2 bytes per char plus a
@@ -1307,8 +1298,8 @@ internal class Module1 {
     /// </summary>
     internal unsafe static void FreeMarshalStringUnicode(ManagedLuaPlus.MarshalStringUnicode* self) {
         IntPtr buffer;
-        buffer = new IntPtr((void*)(*(ushort**)self));
-        Marshal.FreeHGlobal((IntPtr)buffer);
+        buffer = new IntPtr(*(ushort**)self);
+        Marshal.FreeHGlobal(buffer);
     }
     /// <summary>
     /// Calls fn on the object first, and only then, if bit 0 of flags is set, releases its storage
@@ -1318,9 +1309,9 @@ internal class Module1 {
     internal unsafe static void* DestroyLuaObject(LuaObject* self, uint flags) {
         fn(self);
         if ((flags & 1) != 0) {
-            delete((void*)self);
+            delete(self);
         }
-        return (void*)self;
+        return self;
     }
     /// <summary>
     /// Native entry point that Lua calls for a managed callback. The closure must have been created
@@ -1380,29 +1371,17 @@ internal class Module1 {
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NativeReasonAllowsLoad() {
-        int hasDllMainReason;
         // uint.MaxValue marks "no DllMain reason recorded". In that case the check passes at once.
         if (__native_dllmain_reason == uint.MaxValue) {
-            hasDllMainReason = 0;
-        } else hasDllMainReason = 1;
-        if ((byte)hasDllMainReason == 0) {
             return true;
         }
-        int hasVcclritReason;
         // A recorded vcclrit reason also lets the check pass, whatever the DllMain reason is.
-        if (__native_vcclrit_reason == uint.MaxValue) {
-            hasVcclritReason = 0;
-        } else hasVcclritReason = 1;
-        if ((byte)hasVcclritReason != 0) {
+        if (__native_vcclrit_reason != uint.MaxValue) {
             return true;
         }
-        int result;
         // Examples: reason 2 gives true, and reason 1 or 0 gives false. A recorded vcclrit reason
         // overrides both.
-        if ((byte)((__native_dllmain_reason == 1) ? 1 : 0) == 0 && (byte)((__native_dllmain_reason == 0) ? 1 : 0) == 0) {
-            result = 1;
-        } else result = 0;
-        return (byte)result != 0;
+        return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
     }
     /// <summary>
     /// Always throws. The first exception is kept as the inner exception and the cleanup failure as
@@ -1428,13 +1407,11 @@ internal class Module1 {
     }
     [SecuritySafeCritical]
     internal unsafe static Guid ToGuid(_GUID* guid) {
-        Guid result;
-        result = new Guid((uint)(*(int*)guid), *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *(byte*)((byte*)guid + 8), *(byte*)((byte*)guid + 9), *(byte*)((byte*)guid + 10), *(byte*)((byte*)guid + 11), *(byte*)((byte*)guid + 12), *(byte*)((byte*)guid + 13), *(byte*)((byte*)guid + 14), *(byte*)((byte*)guid + 15));
-        return result;
+        return new Guid(guid->Data1, guid->Data2, guid->Data3, guid->Data4[0], guid->Data4[1], guid->Data4[2], guid->Data4[3], guid->Data4[4], guid->Data4[5], guid->Data4[6], guid->Data4[7]);
     }
     [SecuritySafeCritical]
     internal unsafe static int EnterDefaultDomainCallback(void* cookie) {
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
     /// <summary>
@@ -1457,11 +1434,7 @@ internal class Module1 {
         // && binds tighter than ||, so this reads as (HasProcessInitialization() &&
         // !processInitialized) || (HasNativeInitialization() && !nativeInitialized && native
         // startup state == 0). Either group alone makes the result true.
-        int result;
-        if (HasProcessInitialization() && !processInitialized || HasNativeInitialization() && !nativeInitialized && (int)__native_startup_state == 0) {
-            result = 1;
-        } else result = 0;
-        return (byte)result != 0;
+        return HasProcessInitialization() && !processInitialized || HasNativeInitialization() && !nativeInitialized && __native_startup_state == 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDefaultDomainEntered() {
@@ -1590,7 +1563,7 @@ internal class Module1 {
             // UninitializeAppDomain runs, and then UninitializeDefaultDomain runs.
             lastReference = Interlocked.Decrement(ref moduleReferences) == 0;
             UninitializeAppDomain();
-            if ((byte)(lastReference ? 1 : 0) != 0) {
+            if (lastReference) {
                 UninitializeDefaultDomain();
             }
         }
@@ -1605,7 +1578,7 @@ internal class Module1 {
             // UninitializeDefaultDomain waits for the count to reach 0.
             lastReference = Interlocked.Decrement(ref moduleReferences) == 0;
             UninitializeAppDomain();
-            if ((byte)(lastReference ? 1 : 0) != 0) {
+            if (lastReference) {
                 UninitializeDefaultDomain();
             }
         } catch (Exception nested) {
@@ -1698,10 +1671,8 @@ internal class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal unsafe static ValueType GetLockHandle() {
-        IntPtr handle;
         if (lockHandle != null) {
-            handle = new IntPtr(lockHandle);
-            return (ValueType)GCHandle.FromIntPtr(handle);
+            return GCHandle.FromIntPtr(new IntPtr(lockHandle));
         }
         return null;
     }
@@ -1752,11 +1723,7 @@ internal class Module1 {
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasLockObject() {
-        int result;
-        if (GetLockObject() == null) {
-            result = 0;
-        } else result = 1;
-        return (byte)result != 0;
+        return GetLockObject() != null;
     }
     [SecurityCritical]
     [DebuggerStepThrough]
@@ -1790,11 +1757,9 @@ internal class Module1 {
     [SecurityCritical]
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m() {
-        bool expected;
         int result;
-        expected = true;
         result = 0;
-        if (AcquireLock() == expected) {
+        if (AcquireLock()) {
             IntPtr block;
             block = Marshal.AllocHGlobal(32 * sizeof(void*));
             // The block is stored encoded, so anything reading __onexitbegin_m or __onexitend_m
@@ -1810,9 +1775,7 @@ internal class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal unsafe static int _initatexit_app_domain() {
-        bool expected;
-        expected = true;
-        if (AcquireLock() == expected) {
+        if (AcquireLock()) {
             IntPtr block;
             block = Marshal.AllocHGlobal(32 * sizeof(void*));
             // Begin and end are set to the same encoded pointer, which marks the list as empty
